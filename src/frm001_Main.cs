@@ -15,6 +15,7 @@ namespace CountDownPC
         #region 変数　設定
 
         private SirialNumbers.clsSirialNumbers SirialNumber = new SirialNumbers.clsSirialNumbers();
+        private bool bLoaded = false;
           
         #endregion
 
@@ -119,6 +120,9 @@ namespace CountDownPC
         /// <param name="e"></param>
         private void Form1_Load(object sender, System.EventArgs e)
         {
+            // Mono は ShowInTaskbar の変更でハンドルを作り直し、Load をもう一度呼ぶ。二度目は何もしない。
+            if (bLoaded) { return; }
+            bLoaded = true;
             // The voice panel is hidden in the designer and made visible here. The tick handler
             // hides it again after the last row.
             pnlVoice.Visible = true;
