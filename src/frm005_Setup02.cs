@@ -644,7 +644,7 @@ namespace CountDownPC
                     clsCommon.TABLE_VOICE_FILE[12] = "VOICE001.mp3";
                     clsCommon.TABLE_VOICE_MSG[12] = "１分半前";
                     //----------------------------------
-                    clsCommon.TABLE_COUNTDOWN_TIME[13] = "01:59:00";
+                    clsCommon.TABLE_COUNTDOWN_TIME[13] = "20:59:00";
                     clsCommon.TABLE_VOICE_TIME[13] = "00:00:50";
                     clsCommon.TABLE_VOICE_FILE[13] = "VOICE001.mp3";
                     clsCommon.TABLE_VOICE_MSG[13] = "１分前";
