@@ -50,7 +50,6 @@ namespace CountDownPC
             this.numAdjustSec.Name = "numAdjustSec";
             this.numAdjustSec.Size = new System.Drawing.Size(100, 19);
             this.numAdjustSec.TabIndex = 1;
-            this.numAdjustSec.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // btnSet
             // 

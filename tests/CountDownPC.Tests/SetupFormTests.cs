@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using CountDownPC;
+using Xunit;
+using static CountDownPC.Tests.TestSupport;
+
+namespace CountDownPC.Tests
+{
+    public class SetupFormTests
+    {
+        #region スケジュール設定
+        [Fact]
+        public void Schedule_EditsTheGridAndAppliesIt()
+        {
+            SetTable("23:59:58", "閉店",
+                     "00:00:00,,,開店",
+                     "00:00:01,00:00:50,V.mp3,１分前",
+                     "23:59:58,,,閉店",
+                     "23:59:59,,,QUIT");
+            var form = new frm005_Setup02();
+            form.Show();
+            DataGridView grid = Field<DataGridView>(form, "grid");
+            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal("１分前", grid.Rows[1].Cells[3].Value);
+
+            Call(form, "grid_CellClick", grid, new DataGridViewCellEventArgs(0, 1));
+            Assert.Equal("V.mp3", Field<TextBox>(form, "txtVoiceFileName").Text);
+            Assert.Equal("１分前", Field<TextBox>(form, "txtMsgStr").Text);
+            Assert.Equal(new TimeSpan(0, 0, 1), Field<DateTimePicker>(form, "numSetTime").Value.TimeOfDay);
+
+            clsCommon.gVersion_Demo = false;
+            try
+            {
+                Field<DateTimePicker>(form, "numSetTime").Value = DateTime.Today + new TimeSpan(23, 59, 50);
+                Field<TextBox>(form, "txtMsgStr").Text = "１０秒前";
+                Call(form, "button4_Click", form, EventArgs.Empty);    // 変更
+                Assert.Contains(Rows(grid), r => r == "23:59:50,00:00:50,V.mp3,１０秒前");
+                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("１分前"));
+
+                Field<TextBox>(form, "txtMsgStr").Text = "追加";
+                Call(form, "button5_Click", form, EventArgs.Empty);    // 追加
+                Assert.Equal(5, grid.Rows.Count);
+                DataGridViewRow added = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[3].Value == "追加");
+
+                grid.ClearSelection();
+                added.Selected = true;
+                Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
+                Assert.Equal(4, grid.Rows.Count);
+                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("追加"));
+
+                string csv = Path.Combine(clsCommon.Get_AppPath(), "Parameters", "TIME_TABLE.CSV");
+                File.Delete(csv);
+                clsCommon.SCREEN_FLAG = 0;
+                clsCommon.DEF_DATA_FILE = "schedule.csv";
+                string[] rows = Rows(grid);
+                Call(form, "btnQuit_Click", form, EventArgs.Empty);   // 設定
+                Assert.Equal(rows, Enumerable.Range(0, 4).Select(i => string.Join(",", clsCommon.TABLE_COUNTDOWN_TIME[i],
+                    clsCommon.TABLE_VOICE_TIME[i], clsCommon.TABLE_VOICE_FILE[i], clsCommon.TABLE_VOICE_MSG[i])));
+                Assert.Equal(ExpectedStartRow(), clsCommon.COUNTS_Idx);
+                Assert.Equal(new[] { "23:59:58,,," }.Concat(rows), File.ReadAllLines(csv, Encoding.GetEncoding("shift_jis")));
+                string soundFile = "x", dataFile = "";
+                clsIniFile.Read_IniSystem_Key(ref soundFile, ref dataFile);
+                Assert.Equal(new[] { "", "schedule.csv" }, new[] { soundFile, dataFile });
+                Assert.Equal(1, clsCommon.SCREEN_FLAG);
+                Assert.False(form.Visible);
+            }
+            finally
+            {
+                clsCommon.gVersion_Demo = true;
+            }
+        }
+
+        [Fact]
+        public void Schedule_TheDemoAppliesItsBuiltInTable()
+        {
+            SetTable("10:00:00", "開店", "10:00:00,,,開店", "09:59:00,00:00:50,V.mp3,１分前");
+            var form = new frm005_Setup02();
+            form.Show();
+            Call(form, "btnQuit_Click", form, EventArgs.Empty);
+            Assert.Equal(18, clsCommon.TABLE_COUNTDOWN_TIME.Length);
+            Assert.Equal("20:59:00", clsCommon.TABLE_COUNTDOWN_TIME[13]);
+            Assert.Equal("21:00:15", clsCommon.TABLE_COUNTDOWN_TIME[17]);
+        }
+
+        static string[] Rows(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+        }
+        #endregion
+
+        #region 時刻調整設定・環境設定・バージョン情報・音声再生
+        [Fact]
+        public void SetupTime_SetsTheClockCorrection()
+        {
+            clsCommon.TIME_DT = 0;
+            clsCommon.SCREEN_FLAG = 0;
+            var form = new frm_SetupTime();
+            form.Show();
+            Field<NumericUpDown>(form, "numAdjustSec").Value = -90;
+            Call(form, "btnSet_Click", form, EventArgs.Empty);
+            Assert.Equal(-90000.0, clsCommon.TIME_DT);
+            Assert.Equal(1, clsCommon.SCREEN_FLAG);
+        }
+
+        [Fact]
+        public void Setup01_StoresTheCountdownAndVoiceSettings()
+        {
+            var form = new frm004_Setup01();
+            form.Show();
+            Field<NumericUpDown>(form, "numStartSec").Value = 20;
+            Field<NumericUpDown>(form, "numSubStartSec").Value = 30;
+            Field<CheckBox>(form, "chkViewOnOff").Checked = false;
+            Field<CheckBox>(form, "chkVoicePlay").Checked = false;
+            Field<NumericUpDown>(form, "numVolume").Value = 70;
+            Field<CheckBox>(form, "chkMute").Checked = true;
+            try
+            {
+                Call(form, "btnQuit_Click", form, EventArgs.Empty);
+                Assert.Equal(new object[] { 20, 30, 0, 0, 70, true }, new object[] {
+                    clsCommon.COUNTDOWN_START_SEC, clsCommon.COUNTDOWN_SUBSTART_SEC, clsCommon.COUNTDOWN_VIEW_ONOFF,
+                    clsCommon.COUNTDOWN_VOICE_PLAY_ONOFF, clsCommon.gSOUND_Volume, clsCommon.gSOUND_VolumeMute });
+            }
+            finally
+            {
+                clsCommon.COUNTDOWN_START_SEC = 10;
+                clsCommon.COUNTDOWN_SUBSTART_SEC = 10;
+                clsCommon.COUNTDOWN_VIEW_ONOFF = 1;
+                clsCommon.COUNTDOWN_VOICE_PLAY_ONOFF = 1;
+                clsCommon.gSOUND_VolumeMute = false;
+            }
+        }
+
+        [Fact]
+        public void Version_ShowsTheTitle()
+        {
+            using (var form = new frm999_Version())
+            {
+                form.Show();
+                Assert.Equal(clsCommon.gVersion_String, Field<Label>(form, "lblVersion").Text);
+            }
+        }
+
+        [Fact]
+        public void MediaPlay_PlaysTheSoundOnceAndCloses()
+        {
+            foreach (string file in new[] { clsCommon.Get_AppPath() + "\\Sound\\START.WAV", "missing.wav" })
+            {
+                clsCommon.gSOUND_FILE_PATH = file;
+                var form = new frm003_MediaPlay();
+                form.ShowDialog();   // returns once the form has closed itself
+                Assert.False(form.Visible);
+            }
+        }
+        #endregion
+    }
+}
