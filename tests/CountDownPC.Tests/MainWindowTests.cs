@@ -128,7 +128,7 @@ namespace CountDownPC.Tests
 
         [Theory]
         [InlineData("09:00:00.5", "--:--:--", "Black")]  // further than five minutes
-        [InlineData("09:56:00.5", "00:04:00", "Green")]  // within five minutes
+        [InlineData("09:55:00.5", "00:05:00", "Green")]  // within five minutes
         [InlineData("09:59:55.5", "5", "Red")]           // within COUNTDOWN_SUBSTART_SEC
         [InlineData("10:00:00.5", "0", "Red")]           // the row's second
         [InlineData("10:00:01.5", "", "Black")]          // past

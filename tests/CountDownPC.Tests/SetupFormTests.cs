@@ -45,8 +45,7 @@ namespace CountDownPC.Tests
                 Assert.Equal(5, grid.Rows.Count);
                 DataGridViewRow added = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[3].Value == "追加");
 
-                grid.ClearSelection();
-                added.Selected = true;
+                grid.CurrentCell = added.Cells[0];                    // as a click on the row's cell
                 Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
                 Assert.Equal(4, grid.Rows.Count);
                 Assert.DoesNotContain(Rows(grid), r => r.EndsWith("追加"));
