@@ -24,12 +24,13 @@ namespace CountDownPC
         /// </summary>
         public static void Read_IniSystem_Key(ref string aSoundFile, ref string aDataFile)
         {
-            if (File.Exists(Get_IniFile_Path()) == false)
+            string aIniFile = Get_IniFile_Path();
+            if (File.Exists(aIniFile) == false)
             {
                 return;
             }
             bool bSection = false;
-            foreach (string aLine in File.ReadAllLines(Get_IniFile_Path(), Encoding.UTF8))
+            foreach (string aLine in File.ReadAllLines(aIniFile, Encoding.UTF8))
             {
                 string aStr = aLine.Trim();
                 if (aStr.StartsWith("["))

@@ -136,7 +136,7 @@ namespace CountDownPC.Tests
         {
             var main = new frm001_Main();
             object[] args = { DateTime.Today + TimeSpan.Parse(clock), "10:00:00", 10, Brushes.White };
-            Assert.Equal(expected, typeof(frm001_Main).GetMethod("Make_SubCountDown_TimerStr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, args));
+            Assert.Equal(expected, Call(main, "Make_SubCountDown_TimerStr", args));
             Assert.Equal(color, ((SolidBrush)args[3]).Color.Name);
         }
         #endregion
