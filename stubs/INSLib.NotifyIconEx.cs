@@ -1,5 +1,7 @@
 // Stand-in for INSLib.NotifyIconEx, the tray icon library: it hands on to
-// System.Windows.Forms.NotifyIcon. Only the members that frm001_Main calls.
+// System.Windows.Forms.NotifyIcon. Only the members that frm001_Main calls. It releases that
+// NotifyIcon when the process ends, on the thread that ends it (Mono raises ProcessExit there),
+// so that no tray work is left to the finalizer thread, where Mono's shutdown would hang.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,6 +11,11 @@ namespace INSLib
     public class NotifyIconEx
     {
         private readonly NotifyIcon notifyIcon = new NotifyIcon();
+
+        public NotifyIconEx()
+        {
+            AppDomain.CurrentDomain.ProcessExit += delegate { notifyIcon.Dispose(); };
+        }
 
         public string Text { get { return notifyIcon.Text; } set { notifyIcon.Text = value; } }
         public Icon Icon { get { return notifyIcon.Icon; } set { notifyIcon.Icon = value; } }
