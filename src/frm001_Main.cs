@@ -304,44 +304,76 @@ namespace CountDownPC
             // No exit is armed until the tick handler reaches a QUIT row.
             clsCommon.COUNTDOWN_QUIT_TIME = "";
             //--------------------------------------
-            clsCommon.COUNTS_Idx = 0;
-            // 当該データ取得１
-            clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-            clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-            clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-            clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
-            // Same start-row selection as in Get_TIME_TABLE_File_Data. A leading marker row
-            // supplies the opening target.
-            if (clsCommon.COUNTDOWN_VOICE_TIME.Trim() == "" && clsCommon.COUNTDOWN_VOICE_FILE.Trim() == "")
+            // An empty table (a schedule file that could not be read) leaves no row to select.
+            if (clsCommon.COUNTS_MaxCnt > 0)
             {
-                clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
-                clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
-                //
-                clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                // 当該データ取得２
+                clsCommon.COUNTS_Idx = 0;
+                // 当該データ取得１
                 clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
                 clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
                 clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
                 clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
-            }
-            //--------------------------------------
-            clsCommon.TIME_DT = 0.0;
-            // 該当時間を取得
-            clsCommon.GISA_TIME = DateTime.Now.AddMilliseconds(clsCommon.TIME_DT);
-            DateTime Set_Time = DateTime.Now;
-            bool bFind;
-            bFind = false;
-            int cCnt;
-            cCnt = 0;
-            foreach (String value in clsCommon.TABLE_COUNTDOWN_TIME)
-            {
-                // Each table time is combined with today's date, so the search finds the first
-                // row, in table order, still ahead today.
-                Set_Time = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", clsCommon.GISA_TIME) + value.Trim());
-                if (clsCommon.GISA_TIME < Set_Time)
+                // Same start-row selection as in Get_TIME_TABLE_File_Data. A leading marker row
+                // supplies the opening target.
+                if (clsCommon.COUNTDOWN_VOICE_TIME.Trim() == "" && clsCommon.COUNTDOWN_VOICE_FILE.Trim() == "")
                 {
-                    clsCommon.COUNTS_Idx = cCnt;
-                    // 当該データ取得３
+                    clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
+                    clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
+                    //
+                    clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
+                    // 当該データ取得２
+                    clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                    clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                    clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                    clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                }
+                //--------------------------------------
+                clsCommon.TIME_DT = 0.0;
+                // 該当時間を取得
+                clsCommon.GISA_TIME = DateTime.Now.AddMilliseconds(clsCommon.TIME_DT);
+                DateTime Set_Time = DateTime.Now;
+                bool bFind;
+                bFind = false;
+                int cCnt;
+                cCnt = 0;
+                foreach (String value in clsCommon.TABLE_COUNTDOWN_TIME)
+                {
+                    // Each table time is combined with today's date, so the search finds the first
+                    // row, in table order, still ahead today.
+                    Set_Time = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", clsCommon.GISA_TIME) + value.Trim());
+                    if (clsCommon.GISA_TIME < Set_Time)
+                    {
+                        clsCommon.COUNTS_Idx = cCnt;
+                        // 当該データ取得３
+                        clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                        clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                        clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                        clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                        if (clsCommon.COUNTDOWN_VOICE_TIME.Trim() == "" && clsCommon.COUNTDOWN_VOICE_FILE.Trim() == "")
+                        {   // 【QUIT・開店・閉店】
+                            clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
+                            clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
+                            //
+                            if (clsCommon.COUNTS_Idx + 1 < clsCommon.COUNTS_MaxCnt)
+                            {
+                                clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
+                                // 当該データ取得４
+                                clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                            }
+                        }
+                        bFind = true;
+                        break;
+                    }
+                    cCnt = cCnt + 1;
+                }
+                // If every row is already past today, it restarts at row 0.
+                if (bFind == false)
+                {
+                    clsCommon.COUNTS_Idx = 0;
+                    // 当該データ取得５
                     clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
                     clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
                     clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
@@ -352,37 +384,12 @@ namespace CountDownPC
                         clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
                         //
                         clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                        // 当該データ取得４
+                        // 当該データ取得６
                         clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
                         clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
                         clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
                         clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
                     }
-                    bFind = true;
-                    break;
-                }
-                cCnt = cCnt + 1;
-            }
-            // If every row is already past today, it restarts at row 0.
-            if (bFind == false)
-            {
-                clsCommon.COUNTS_Idx = 0;
-                // 当該データ取得５
-                clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-                clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-                clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-                clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
-                if (clsCommon.COUNTDOWN_VOICE_TIME.Trim() == "" && clsCommon.COUNTDOWN_VOICE_FILE.Trim() == "")
-                {   // 【QUIT・開店・閉店】
-                    clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
-                    clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
-                    //
-                    clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                    // 当該データ取得６
-                    clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-                    clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-                    clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-                    clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
                 }
             }
 
@@ -470,13 +477,15 @@ namespace CountDownPC
                         {
                             clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
                             clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
-                            // This skip reads index + 1 without comparing it to COUNTS_MaxCnt, so
-                            // a non-QUIT marker must not be the last row.
-                            clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                            clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                            // A marker in the last row stays the current row.
+                            if (clsCommon.COUNTS_Idx + 1 < clsCommon.COUNTS_MaxCnt)
+                            {
+                                clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
+                                clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                            }
                         }
                     }
                 }
@@ -1026,6 +1035,11 @@ namespace CountDownPC
                 }
 
                 clsCommon.COUNTS_MaxCnt = (int)aCntLines;
+                // The tables keep only the accepted rows, so no empty slot is left for skipped lines.
+                Array.Resize(ref clsCommon.TABLE_COUNTDOWN_TIME, aCntLines);
+                Array.Resize(ref clsCommon.TABLE_VOICE_TIME, aCntLines);
+                Array.Resize(ref clsCommon.TABLE_VOICE_FILE, aCntLines);
+                Array.Resize(ref clsCommon.TABLE_VOICE_MSG, aCntLines);
                 // Zero accepted rows leaves COUNTS_MaxCnt at 0. Only a message is shown, and the
                 // index and current row are not set here.
                 if (clsCommon.COUNTS_MaxCnt < 1)
@@ -1070,8 +1084,7 @@ namespace CountDownPC
                     int cCnt;
                     cCnt = 0;
                     // Picks the first row, in file order rather than time order, whose time today
-                    // is still ahead of now. The search runs over the whole array length,
-                    // including any tail slots left by skipped lines.
+                    // is still ahead of now.
                     foreach (String value in clsCommon.TABLE_COUNTDOWN_TIME)
                     {
                         Set_Time = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", clsCommon.GISA_TIME) + value.Trim());
@@ -1088,12 +1101,15 @@ namespace CountDownPC
                                 clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
                                 clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
                                 //
-                                clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                                // 当該データ取得４
-                                clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-                                clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-                                clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-                                clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                                if (clsCommon.COUNTS_Idx + 1 < clsCommon.COUNTS_MaxCnt)
+                                {
+                                    clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
+                                    // 当該データ取得４
+                                    clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                                    clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                                    clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                                    clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                                }
                             }
                             bFind = true;
                             break;

@@ -499,9 +499,9 @@ namespace CountDownPC
                 grid.Rows[wRow].Cells[3].Value = clsCommon.TABLE_VOICE_MSG[i].Trim();
             }
 
-            // Row 0 is read without a row-count check, so the grid must hold at least one row when
-            // this runs.
+            // Row 0 is shown in the edit fields when the grid holds a row.
             wIdxRow = 0;
+            if (grid.Rows.Count > 0)
             {
                 string setTime = grid.Rows[wIdxRow].Cells[0].Value.ToString();
                 string voiceTime = grid.Rows[wIdxRow].Cells[1].Value.ToString();
@@ -743,18 +743,21 @@ namespace CountDownPC
                         clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
 
                         // A matched marker row supplies the open time and message, and the
-                        // following row becomes the current countdown. This needs a row to exist
-                        // after every marker that can be matched.
+                        // following row becomes the current countdown. A marker in the last row
+                        // stays the current row.
                         if (clsCommon.COUNTDOWN_VOICE_TIME.Trim() == "" && clsCommon.COUNTDOWN_VOICE_FILE.Trim() == "")
                         {
                             clsCommon.COUNTDOWN_OPEN_TIME = clsCommon.COUNTDOWN_SET_TIME;
                             clsCommon.COUNTDOWN_OPEN_MSG = clsCommon.COUNTDOWN_VOICE_MSG;
 
-                            clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
-                            clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
-                            clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                            if (clsCommon.COUNTS_Idx + 1 < clsCommon.COUNTS_MaxCnt)
+                            {
+                                clsCommon.COUNTS_Idx = clsCommon.COUNTS_Idx + 1;
+                                clsCommon.COUNTDOWN_SET_TIME = clsCommon.TABLE_COUNTDOWN_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_TIME = clsCommon.TABLE_VOICE_TIME[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_FILE = clsCommon.TABLE_VOICE_FILE[clsCommon.COUNTS_Idx].Trim();
+                                clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[clsCommon.COUNTS_Idx].Trim();
+                            }
                         }
 
                         startFlag = true;
