@@ -800,7 +800,9 @@ namespace CountDownPC
                 // .\Parameters\TIME_TABLE.CSV書込
                 //------------------------------------------------
                 clsCommon.COUNTS_MaxCnt = grid.Rows.Count; //画面データ
-                clsCommon.COUNTDOWN_OPEN_TIME = String.Format("{0:HH:mm:ss}", numOpenTime.Value).Trim();
+                // The picker's open time goes to line 1 of the file. The open time selected above
+                // stays in use.
+                str = String.Format("{0:HH:mm:ss}", numOpenTime.Value).Trim();
 
                 cvsLine = "";
 
@@ -809,31 +811,33 @@ namespace CountDownPC
                 destFile = clsCommon.Get_AppPath() + "\\Parameters\\TIME_TABLE.CSV";
 
                 // 読込ファイルを開く
-                cSw = new StreamWriter(destFile.Trim(), false, System.Text.Encoding.GetEncoding(932));
-                // Line 1 of the file holds only the open time followed by three empty fields, so
-                // every line splits into exactly 4 fields. The loader needs 4 fields to accept a
-                // line.
-                cSw.WriteLine(clsCommon.COUNTDOWN_OPEN_TIME.Trim() + ",,,");
-
-                // The tables are indexed up to the grid row count. In the demo build, that works
-                // only while the grid has no more rows than the 18-slot tables.
-                for (cIdxCnt = 0; cIdxCnt < clsCommon.COUNTS_MaxCnt; cIdxCnt++)
+                using (cSw = new StreamWriter(destFile.Trim(), false, System.Text.Encoding.GetEncoding(932)))
                 {
-                    clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[0].Value.ToString().Trim();
-                    clsCommon.TABLE_VOICE_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[1].Value.ToString().Trim();
-                    clsCommon.TABLE_VOICE_FILE[cIdxCnt] = grid.Rows[cIdxCnt].Cells[2].Value.ToString().Trim();
-                    clsCommon.TABLE_VOICE_MSG[cIdxCnt] = grid.Rows[cIdxCnt].Cells[3].Value.ToString().Trim();
+                    // Line 1 of the file holds only the open time followed by three empty fields, so
+                    // every line splits into exactly 4 fields. The loader needs 4 fields to accept a
+                    // line.
+                    cSw.WriteLine(str.Trim() + ",,,");
 
-                    // Fields are joined with bare commas. A comma inside a file name or display
-                    // text would give the line more than 4 fields, and the loader would skip it.
-                    cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
-                    cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
-                    cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
-                    cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
+                    // The tables are indexed up to the grid row count. In the demo build, that works
+                    // only while the grid has no more rows than the 18-slot tables.
+                    for (cIdxCnt = 0; cIdxCnt < clsCommon.COUNTS_MaxCnt; cIdxCnt++)
+                    {
+                        clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[0].Value.ToString().Trim();
+                        clsCommon.TABLE_VOICE_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[1].Value.ToString().Trim();
+                        clsCommon.TABLE_VOICE_FILE[cIdxCnt] = grid.Rows[cIdxCnt].Cells[2].Value.ToString().Trim();
+                        clsCommon.TABLE_VOICE_MSG[cIdxCnt] = grid.Rows[cIdxCnt].Cells[3].Value.ToString().Trim();
 
-                    cSw.WriteLine(cvsLine);
+                        // Fields are joined with bare commas. A comma inside a file name or display
+                        // text would give the line more than 4 fields, and the loader would skip it.
+                        cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
+                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
+                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
+                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
+
+                        cSw.WriteLine(cvsLine);
+                    }
+                    cSw.Close();
                 }
-                cSw.Close();
             }
             catch (Exception ex)
             {
