@@ -461,9 +461,9 @@ namespace CountDownPC
             this.FormClosing += new FormClosingEventHandler(Form_FormClosing);
         }
         /// <summary>
-        /// Grid row that the Change button overwrites. It is set by a cell click and reset to 0
-        /// after the grid is reloaded. It is static, so it is shared by every instance of this
-        /// form.
+        /// Grid row that the Change button overwrites. It is set by a cell click, follows the
+        /// changed row through the sort, and is reset to 0 after the grid is reloaded. It is
+        /// static, so it is shared by every instance of this form.
         /// </summary>
         private static int wIdxRow;
 
@@ -861,9 +861,8 @@ namespace CountDownPC
         #region [grid_CellClick]
         /// <summary>
         /// Copies the clicked row into the edit fields and remembers it as the row the Change
-        /// button edits. Parse failures, such as an empty voice time on a marker row, are caught
-        /// and ignored. In that case wIdxRow has already been updated, but the editors keep their
-        /// earlier values.
+        /// button edits. A click that reads no row, such as one on a column header, is caught
+        /// and ignored, and wIdxRow keeps the row that the editors still show.
         /// </summary>
         private void grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -872,8 +871,6 @@ namespace CountDownPC
                 int wRow = e.RowIndex;
                 DataGridView senderObject = sender as DataGridView;
                 {
-                    wIdxRow = e.RowIndex;
-
                     string setTime = grid.Rows[wRow].Cells[0].Value.ToString();
                     string voiceTime = grid.Rows[wRow].Cells[1].Value.ToString();
                     string voiceFile = grid.Rows[wRow].Cells[2].Value.ToString();
@@ -883,6 +880,8 @@ namespace CountDownPC
                     numVoiceTime.Value = DateTime.Parse(String.Format("{0:yyyy/MM/dd}", DateTime.Now).Trim() + " " + voiceTime.Trim());
                     txtVoiceFileName.Text = voiceFile.Trim();
                     txtMsgStr.Text = voiceMsg.Trim();
+
+                    wIdxRow = e.RowIndex;
                 }
             }
             catch (Exception ex)
@@ -920,8 +919,11 @@ namespace CountDownPC
                 grid.Rows[wIdxRow].Cells[1].Value = String.Format("{0:HH:mm:ss}", DateTime.Parse(voiceTime)).Trim();
                 grid.Rows[wIdxRow].Cells[2].Value = voiceFile.Trim();
                 grid.Rows[wIdxRow].Cells[3].Value = voiceMsg.Trim();
+                DataGridViewRow wEditRow = grid.Rows[wIdxRow];
 
                 SortRows();
+                // The remembered index follows the edited row to its place after the sort.
+                wIdxRow = wEditRow.Index;
             }
             catch (Exception ex)
             {
@@ -1007,9 +1009,8 @@ namespace CountDownPC
         #endregion
         #region [SortRows]
         /// <summary>
-        /// Sorts on the column of the current cell. If that column is already the sorted one, the
-        /// direction flips, so two sorts in a row on the same column alternate between ascending
-        /// and descending.
+        /// Sorts on the column of the current cell, always in ascending order, so that each add or
+        /// change keeps the rows in time order.
         /// </summary>
         private void SortRows()
         {
@@ -1018,10 +1019,10 @@ namespace CountDownPC
                 // ソート対象の列と、並べ替え順序を決定
                 DataGridViewColumn newColumn = grid.CurrentCell.OwningColumn;
                 ListSortDirection direction = ListSortDirection.Ascending;
-                // 現在の並べ替え列と、選択されている列が一緒か？
+                // 現在の並べ替え列と、選択されている列が一緒でも昇順のまま
                 if (grid.SortedColumn != null && grid.SortedColumn.Equals(newColumn))
                 {
-                    direction = grid.SortOrder == SortOrder.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+                    direction = ListSortDirection.Ascending;
                 }
                 grid.Sort(newColumn, direction);
             }
