@@ -1086,7 +1086,7 @@ namespace CountDownPC
                         grid.Rows[wRow].Cells[3].Value = clsCommon.TABLE_VOICE_MSG[i].Trim();
                     }
                     // Row 0 is read straight after the reload. If the file held no data rows, this
-                    // throws, and the exception is discarded without a message.
+                    // throws, and the exception's message is shown.
                     wIdxRow = 0;
                     {
                         string setTime = grid.Rows[wIdxRow].Cells[0].Value.ToString();
@@ -1106,6 +1106,7 @@ namespace CountDownPC
             catch (Exception ex)
             {
                 string strMessage = ex.Message;
+                MessageBox.Show(strMessage, "エラー確認", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
@@ -1142,27 +1143,33 @@ namespace CountDownPC
                     //--------------------
                     clsCommon.COUNTDOWN_OPEN_TIME = String.Format("{0:HH:mm:ss}", numOpenTime.Value).Trim();
                     //--------------------
+                    clsCommon.COUNTS_MaxCnt = grid.Rows.Count; //画面データ
+                    Array.Resize(ref clsCommon.TABLE_COUNTDOWN_TIME, clsCommon.COUNTS_MaxCnt);
+                    Array.Resize(ref clsCommon.TABLE_VOICE_TIME, clsCommon.COUNTS_MaxCnt);
+                    Array.Resize(ref clsCommon.TABLE_VOICE_FILE, clsCommon.COUNTS_MaxCnt);
+                    Array.Resize(ref clsCommon.TABLE_VOICE_MSG, clsCommon.COUNTS_MaxCnt);
                     string cvsLine = "";
                     // 空ファイルを開く
-                    StreamWriter cSw = new StreamWriter(cDlg.FileName.Trim(), false, System.Text.Encoding.GetEncoding(932));
-                    cSw.WriteLine(clsCommon.COUNTDOWN_OPEN_TIME.Trim() + ",,,");
-                    // The loop runs to COUNTS_MaxCnt, not to the grid row count, so rows added or
-                    // deleted since the last load or apply change how many rows are written.
-                    for (int cIdxCnt = 0; cIdxCnt < clsCommon.COUNTS_MaxCnt; cIdxCnt++)
+                    using (StreamWriter cSw = new StreamWriter(cDlg.FileName.Trim(), false, System.Text.Encoding.GetEncoding(932)))
                     {
-                        clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[0].Value.ToString().Trim();
-                        clsCommon.TABLE_VOICE_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[1].Value.ToString().Trim();
-                        clsCommon.TABLE_VOICE_FILE[cIdxCnt] = grid.Rows[cIdxCnt].Cells[2].Value.ToString().Trim();
-                        clsCommon.TABLE_VOICE_MSG[cIdxCnt] = grid.Rows[cIdxCnt].Cells[3].Value.ToString().Trim();
+                        cSw.WriteLine(clsCommon.COUNTDOWN_OPEN_TIME.Trim() + ",,,");
+                        // COUNTS_MaxCnt now holds the grid row count, so every row on screen is written.
+                        for (int cIdxCnt = 0; cIdxCnt < clsCommon.COUNTS_MaxCnt; cIdxCnt++)
+                        {
+                            clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[0].Value.ToString().Trim();
+                            clsCommon.TABLE_VOICE_TIME[cIdxCnt] = grid.Rows[cIdxCnt].Cells[1].Value.ToString().Trim();
+                            clsCommon.TABLE_VOICE_FILE[cIdxCnt] = grid.Rows[cIdxCnt].Cells[2].Value.ToString().Trim();
+                            clsCommon.TABLE_VOICE_MSG[cIdxCnt] = grid.Rows[cIdxCnt].Cells[3].Value.ToString().Trim();
 
-                        cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
+                            cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
+                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
+                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
+                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
 
-                        cSw.WriteLine(cvsLine);
+                            cSw.WriteLine(cvsLine);
+                        }
+                        cSw.Close();
                     }
-                    cSw.Close();
 
                     MessageBox.Show("書き込みが完了しました。", "書き込み確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -1170,6 +1177,7 @@ namespace CountDownPC
             catch (Exception ex)
             {
                 string strMessage = ex.Message;
+                MessageBox.Show(strMessage, "エラー確認", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
