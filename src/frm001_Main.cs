@@ -575,7 +575,11 @@ namespace CountDownPC
             {
                 //'-------------------------------------–
                 //'pictureBox に得られるGraphics オブジェクトが割り当てられます。
-                aPicBox.Image = new Bitmap(aPanel.Width, aPanel.Height);
+                // 前回の Bitmap は差し替えた後に破棄する
+                using (aPicBox.Image)
+                {
+                    aPicBox.Image = new Bitmap(aPanel.Width, aPanel.Height);
+                }
                 //'Imageの作成
                 Graphics g = Graphics.FromImage(aPicBox.Image);
                 // Fills the new bitmap with white so the previous text does not remain.
