@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
@@ -31,13 +32,34 @@ namespace CountDownPC.Tests
                 Assert.True(Field<System.Windows.Forms.Timer>(typeof(frm001_Main), "timer1").Enabled);
                 Assert.IsType<frm_SetupTime>(Field<Form>(typeof(frm001_Main), "frmSetupTime"));
                 Assert.True(Field<Form>(typeof(frm001_Main), "frmSetupTime").Visible);
+
+                // Licensed: a file with no four-field line loads no row, and the clock still runs.
+                clsCommon.gVersion_Demo = false;
+                Assert.Equal(new[] { "データ読み込み確認" }, StartLicensed("one field", "1,2,3"));
+                Assert.Equal(0, clsCommon.COUNTS_MaxCnt);
+                // A marker in the last row, the next one today, becomes the target and stays current.
+                Assert.Empty(StartLicensed("00:00:00,00:00:50,V.mp3,最初", "23:59:59,,,閉店"));
+                Assert.Equal(new object[] { 1, "23:59:59", "閉店" }, new object[] { clsCommon.COUNTS_Idx, clsCommon.COUNTDOWN_OPEN_TIME, clsCommon.COUNTDOWN_OPEN_MSG });
             }
             finally
             {
+                clsCommon.gVersion_Demo = true;
                 Field<System.Windows.Forms.Timer>(typeof(frm001_Main), "timer1").Stop();
                 Field<Form>(typeof(frm001_Main), "frmSetupTime").Dispose();
                 main.Hide();   // not disposed: Mono would still route X events to its window
             }
+        }
+
+        /// <summary>Starts the program on a schedule file, as the ini names it; returns the message boxes' captions.</summary>
+        static List<string> StartLicensed(params string[] lines)
+        {
+            Field<System.Windows.Forms.Timer>(typeof(frm001_Main), "timer1").Stop();
+            clsIniFile.Write_IniSystem_Key("", WriteCsv(lines));
+            var main = new frm001_Main();
+            List<string> captions = Answering(null, main.Show);
+            main.Hide();
+            Assert.True(Field<System.Windows.Forms.Timer>(typeof(frm001_Main), "timer1").Enabled);
+            return captions;
         }
         #endregion
 
@@ -92,6 +114,12 @@ namespace CountDownPC.Tests
             Assert.Equal(2, clsCommon.COUNTS_Idx);
             Assert.False(pnlVoice.Visible);
             Assert.DoesNotContain("(", clsCommon.NOW_TIMEStr);
+
+            // A closing marker in the last row becomes the target and stays the current row.
+            SetTable("12:00:00", "開店", "12:00:05,00:00:50,V.mp3,５秒前", "12:01:00,,,閉店");
+            ClockAt("12:00:06");
+            Call(main, "timer1_Tick", main, EventArgs.Empty);
+            Assert.Equal(new object[] { 1, "12:01:00", "閉店" }, new object[] { clsCommon.COUNTS_Idx, clsCommon.COUNTDOWN_OPEN_TIME, clsCommon.COUNTDOWN_OPEN_MSG });
         }
 
         [Fact]
@@ -167,10 +195,11 @@ namespace CountDownPC.Tests
 
         [Theory]
         [InlineData("00:00:00,00:00:50,V.mp3,最初|23:59:58,,,閉店|23:59:59,00:00:50,V.mp3,１０秒前", 2, "23:59:58", "閉店")]  // a marker ahead hands on its time and message
-        [InlineData("00:00:00,,,開店|00:00:01,00:00:50,V.mp3,１分前", 1, "00:00:00", "開店")]                                // every row past: row 0 again
+        [InlineData("00:00:00,,,開店||00:00:01,00:00:50,V.mp3,１分前", 1, "00:00:00", "開店")]                               // every row past: row 0 again
+        [InlineData("00:00:00,00:00:50,V.mp3,最初|23:59:59,,,閉店", 1, "23:59:59", "閉店")]                                   // a marker in the last row stays current
         public void ScheduleFile_StartRow(string lines, int idx, string openTime, string openMsg)
         {
-            frm001_Main.Get_TIME_TABLE_File_Data(WriteCsv(lines.Split('|')));
+            Assert.Empty(Answering(null, () => frm001_Main.Get_TIME_TABLE_File_Data(WriteCsv(lines.Split('|')))));
             Assert.Equal(idx, clsCommon.COUNTS_Idx);
             Assert.Equal(clsCommon.TABLE_VOICE_MSG[idx], clsCommon.COUNTDOWN_VOICE_MSG);
             Assert.Equal(openTime, clsCommon.COUNTDOWN_OPEN_TIME);

@@ -18,12 +18,13 @@ namespace CountDownPC.Tests
             SetTable("23:59:58", "閉店",
                      "00:00:00,,,開店",
                      "00:00:01,00:00:50,V.mp3,１分前",
+                     "00:00:02,00:00:50,V.mp3,２秒前",
                      "23:59:58,,,閉店",
                      "23:59:59,,,QUIT");
             var form = new frm005_Setup02();
             form.Show();
             DataGridView grid = Field<DataGridView>(form, "grid");
-            Assert.Equal(4, grid.Rows.Count);
+            Assert.Equal(5, grid.Rows.Count);
             Assert.Equal("１分前", grid.Rows[1].Cells[3].Value);
 
             Call(form, "grid_CellClick", grid, new DataGridViewCellEventArgs(0, 1));
@@ -34,37 +35,74 @@ namespace CountDownPC.Tests
             clsCommon.gVersion_Demo = false;
             try
             {
-                Field<DateTimePicker>(form, "numSetTime").Value = DateTime.Today + new TimeSpan(23, 59, 50);
-                Field<TextBox>(form, "txtMsgStr").Text = "１０秒前";
-                Call(form, "button4_Click", form, EventArgs.Empty);    // 変更
-                Assert.Contains(Rows(grid), r => r == "23:59:50,00:00:50,V.mp3,１０秒前");
-                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("１分前"));
+                // 変更 twice: the row moves past ２秒前 with the first, and the second changes it again.
+                Field<DateTimePicker>(form, "numSetTime").Value = DateTime.Today + new TimeSpan(0, 0, 3);
+                Field<TextBox>(form, "txtMsgStr").Text = "３秒";
+                Call(form, "button4_Click", form, EventArgs.Empty);
+                Field<TextBox>(form, "txtMsgStr").Text = "３秒前";
+                Call(form, "button4_Click", form, EventArgs.Empty);
+                Assert.Equal(new[] { "00:00:00,,,開店", "00:00:02,00:00:50,V.mp3,２秒前", "00:00:03,00:00:50,V.mp3,３秒前", "23:59:58,,,閉店", "23:59:59,,,QUIT" }, Rows(grid));
 
                 Field<TextBox>(form, "txtMsgStr").Text = "追加";
                 Call(form, "button5_Click", form, EventArgs.Empty);    // 追加
-                Assert.Equal(5, grid.Rows.Count);
-                DataGridViewRow added = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[3].Value == "追加");
+                Assert.Equal(6, grid.Rows.Count);
+                Assert.Contains(Rows(grid), r => r == "00:00:03,00:00:50,V.mp3,追加");
 
-                grid.CurrentCell = added.Cells[0];                    // as a click on the row's cell
+                grid.CurrentCell = grid.Rows[5].Cells[0];              // as a click on the QUIT row's cell
                 Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
-                Assert.Equal(4, grid.Rows.Count);
-                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("追加"));
+                Assert.Equal(5, grid.Rows.Count);
+                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("QUIT"));
 
+                // 設定: the last row, 閉店, is the next one today; the picker's open time goes to the file.
                 string csv = Path.Combine(clsCommon.Get_AppPath(), "Parameters", "TIME_TABLE.CSV");
                 File.Delete(csv);
                 clsCommon.SCREEN_FLAG = 0;
                 clsCommon.DEF_DATA_FILE = "schedule.csv";
+                Field<DateTimePicker>(form, "numOpenTime").Value = DateTime.Today + new TimeSpan(12, 34, 56);
                 string[] rows = Rows(grid);
-                Call(form, "btnQuit_Click", form, EventArgs.Empty);   // 設定
-                Assert.Equal(rows, Enumerable.Range(0, 4).Select(i => string.Join(",", clsCommon.TABLE_COUNTDOWN_TIME[i],
+                Assert.Empty(Answering(null, () => Call(form, "btnQuit_Click", form, EventArgs.Empty)));
+                Assert.Equal(rows, Enumerable.Range(0, 5).Select(i => string.Join(",", clsCommon.TABLE_COUNTDOWN_TIME[i],
                     clsCommon.TABLE_VOICE_TIME[i], clsCommon.TABLE_VOICE_FILE[i], clsCommon.TABLE_VOICE_MSG[i])));
-                Assert.Equal(ExpectedStartRow(), clsCommon.COUNTS_Idx);
-                Assert.Equal(new[] { "23:59:58,,," }.Concat(rows), File.ReadAllLines(csv, Encoding.GetEncoding("shift_jis")));
+                Assert.Equal(4, clsCommon.COUNTS_Idx);
+                Assert.Equal(new[] { "23:59:58", "閉店" }, new[] { clsCommon.COUNTDOWN_OPEN_TIME, clsCommon.COUNTDOWN_OPEN_MSG });
+                Assert.Equal(new[] { "12:34:56,,," }.Concat(rows), File.ReadAllLines(csv, Encoding.GetEncoding("shift_jis")));
                 string soundFile = "x", dataFile = "";
                 clsIniFile.Read_IniSystem_Key(ref soundFile, ref dataFile);
                 Assert.Equal(new[] { "", "schedule.csv" }, new[] { soundFile, dataFile });
                 Assert.Equal(1, clsCommon.SCREEN_FLAG);
                 Assert.False(form.Visible);
+            }
+            finally
+            {
+                clsCommon.gVersion_Demo = true;
+            }
+        }
+
+        [Fact]
+        public void Schedule_LoadsAndSavesFiles()
+        {
+            clsCommon.COUNTS_MaxCnt = 0;   // as after a schedule file that could not be read
+            var form = new frm005_Setup02();
+            form.Show();
+            DataGridView grid = Field<DataGridView>(form, "grid");
+            Assert.Equal(0, grid.Rows.Count);
+
+            clsCommon.gVersion_Demo = false;
+            try
+            {
+                string bad = WriteCsv("open,,,", "09:59:00,00:00:50,V.mp3,１分前");
+                Assert.Equal(new[] { "エラー確認" }, Answering(bad, () => Call(form, "button2_Click", form, EventArgs.Empty)));   // 読み込み
+
+                string file = WriteCsv("10:00:00,,,", "09:59:00,00:00:50,V.mp3,１分前", "09:59:30,00:00:50,V.mp3,３０秒前", "10:00:00,,,開店");
+                Assert.Equal(new[] { "読み込み確認" }, Answering(file, () => Call(form, "button2_Click", form, EventArgs.Empty)));
+                Assert.Equal(new[] { "09:59:00,00:00:50,V.mp3,１分前", "09:59:30,00:00:50,V.mp3,３０秒前", "10:00:00,,,開店" }, Rows(grid));
+
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
+                Assert.Equal(new[] { "書き込み確認" }, Answering(file, () => Call(form, "button3_Click", form, EventArgs.Empty)));   // 保存
+                Assert.Equal(new[] { "10:00:00,,," }.Concat(Rows(grid)), File.ReadAllLines(file, Encoding.GetEncoding("shift_jis")));
+
+                Assert.Equal(new[] { "エラー確認" }, Answering("/dev/full", () => Call(form, "button3_Click", form, EventArgs.Empty)));
             }
             finally
             {

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -71,12 +73,50 @@ namespace CountDownPC.Tests
             clsCommon.COUNTDOWN_VOICE_MSG = clsCommon.TABLE_VOICE_MSG[idx];
         }
 
-        /// <summary>The start row: the first row still ahead today (row 0 when none is); a marker row hands on to the next.</summary>
+        /// <summary>The start row: the first row still ahead today (row 0 when none is); a marker row hands on to the next, if there is one.</summary>
         public static int ExpectedStartRow()
         {
             int idx = Array.FindIndex(clsCommon.TABLE_COUNTDOWN_TIME, 0, clsCommon.COUNTS_MaxCnt, t => DateTime.Today + TimeSpan.Parse(t) > DateTime.Now);
             if (idx < 0) idx = 0;
-            return clsCommon.TABLE_VOICE_TIME[idx] == "" && clsCommon.TABLE_VOICE_FILE[idx] == "" ? idx + 1 : idx;
+            return clsCommon.TABLE_VOICE_TIME[idx] == "" && clsCommon.TABLE_VOICE_FILE[idx] == "" && idx + 1 < clsCommon.COUNTS_MaxCnt ? idx + 1 : idx;
+        }
+
+        /// <summary>
+        /// Runs the action and answers the dialogs that it opens: a file dialog opens <paramref name="file"/>,
+        /// a message box is closed. Returns the message boxes' captions.
+        /// </summary>
+        public static List<string> Answering(string file, Action action)
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+            var captions = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray())
+                {
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        captions.Add(form.Text);
+                        form.Close();
+                    }
+                    else if (form.GetType().Name == "DialogForm")   // Mono's file dialog
+                    {
+                        object dialog = form.GetType().GetField("owner", Private).GetValue(form);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return captions;
         }
 
         /// <summary>Writes a schedule file in Shift_JIS, as the program reads and writes it.</summary>
