@@ -97,8 +97,9 @@ namespace CountDownPC.Tests
                 Assert.Equal(new[] { "読み込み確認" }, Answering(file, () => Call(form, "button2_Click", form, EventArgs.Empty)));
                 Assert.Equal(new[] { "09:59:00,00:00:50,V.mp3,１分前", "09:59:30,00:00:50,V.mp3,３０秒前", "10:00:00,,,開店" }, Rows(grid));
 
-                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.CurrentCell = grid.Rows[2].Cells[0];
                 Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
+                Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal(new[] { "書き込み確認" }, Answering(file, () => Call(form, "button3_Click", form, EventArgs.Empty)));   // 保存
                 Assert.Equal(new[] { "10:00:00,,," }.Concat(Rows(grid)), File.ReadAllLines(file, Encoding.GetEncoding("shift_jis")));
 
