@@ -687,11 +687,15 @@ namespace CountDownPC
                         clsCommon.TABLE_VOICE_MSG[i] = grid.Rows[i].Cells[3].Value.ToString().Trim();
 
                         // Rows whose display text is "QUIT", 開店 or 閉店 lose their voice time and
-                        // voice file. That turns them into marker rows for the selection below.
+                        // voice file. That turns them into marker rows for the selection below. The
+                        // grid row is cleared too, as the file is written from the grid into the
+                        // tables, so the countdown keeps them as marker rows.
                         if (clsCommon.TABLE_VOICE_MSG[i].Trim() == "QUIT" || clsCommon.TABLE_VOICE_MSG[i].Trim() == "開店" || clsCommon.TABLE_VOICE_MSG[i].Trim() == "閉店")
                         {
                             clsCommon.TABLE_VOICE_TIME[i] = "";
                             clsCommon.TABLE_VOICE_FILE[i] = "";
+                            grid.Rows[i].Cells[1].Value = "";
+                            grid.Rows[i].Cells[2].Value = "";
                         }
                     }
                 }

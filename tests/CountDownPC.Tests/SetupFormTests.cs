@@ -43,15 +43,15 @@ namespace CountDownPC.Tests
                 Call(form, "button4_Click", form, EventArgs.Empty);
                 Assert.Equal(new[] { "00:00:00,,,開店", "00:00:02,00:00:50,V.mp3,２秒前", "00:00:03,00:00:50,V.mp3,３秒前", "23:59:58,,,閉店", "23:59:59,,,QUIT" }, Rows(grid));
 
-                Field<TextBox>(form, "txtMsgStr").Text = "追加";
+                Call(form, "button7_Click", form, EventArgs.Empty);    // 停止: QUIT
                 Call(form, "button5_Click", form, EventArgs.Empty);    // 追加
                 Assert.Equal(6, grid.Rows.Count);
-                Assert.Contains(Rows(grid), r => r == "00:00:03,00:00:50,V.mp3,追加");
+                Assert.Contains(Rows(grid), r => r == "00:00:03,00:00:50,V.mp3,QUIT");
 
-                grid.CurrentCell = grid.Rows[5].Cells[0];              // as a click on the QUIT row's cell
+                grid.CurrentCell = grid.Rows[5].Cells[0];              // as a click on the last row's cell
                 Call(form, "button6_Click", form, EventArgs.Empty);    // 削除
                 Assert.Equal(5, grid.Rows.Count);
-                Assert.DoesNotContain(Rows(grid), r => r.EndsWith("QUIT"));
+                Assert.DoesNotContain(Rows(grid), r => r == "23:59:59,,,QUIT");
 
                 // 設定: the last row, 閉店, is the next one today; the picker's open time goes to the file.
                 string csv = Path.Combine(clsCommon.Get_AppPath(), "Parameters", "TIME_TABLE.CSV");
@@ -59,7 +59,7 @@ namespace CountDownPC.Tests
                 clsCommon.SCREEN_FLAG = 0;
                 clsCommon.DEF_DATA_FILE = "schedule.csv";
                 Field<DateTimePicker>(form, "numOpenTime").Value = DateTime.Today + new TimeSpan(12, 34, 56);
-                string[] rows = Rows(grid);
+                string[] rows = Rows(grid).Select(r => r.Replace("00:00:50,V.mp3,QUIT", ",,QUIT")).ToArray();   // the added QUIT row is a marker
                 Assert.Empty(Answering(null, () => Call(form, "btnQuit_Click", form, EventArgs.Empty)));
                 Assert.Equal(rows, Enumerable.Range(0, 5).Select(i => string.Join(",", clsCommon.TABLE_COUNTDOWN_TIME[i],
                     clsCommon.TABLE_VOICE_TIME[i], clsCommon.TABLE_VOICE_FILE[i], clsCommon.TABLE_VOICE_MSG[i])));
