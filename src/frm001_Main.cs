@@ -693,8 +693,6 @@ namespace CountDownPC
                             aTS.Seconds.ToString();
                     DateTime aSet_TimeTmp;
                     aSet_TimeTmp = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", aGISA_TIME) + aTStr.Trim());
-                    string aStr;
-                    aStr = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     //
                     aRtnCountDown_TimerStr = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     // At the target second the target time string is shown as given, not the zero
@@ -759,8 +757,6 @@ namespace CountDownPC
                             aTS.Seconds.ToString();
                     DateTime aSet_TimeTmp;
                     aSet_TimeTmp = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", aGISA_TIME) + aTStr.Trim());
-                    string aStr;
-                    aStr = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     aRtnCountDown_TimerStr2 = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     if (aRtnCountDown_TimerStr2.Trim() == "00:00:00")
                     {
@@ -810,8 +806,6 @@ namespace CountDownPC
                             aTS.Seconds.ToString();
                     DateTime aSet_TimeTmp;
                     aSet_TimeTmp = DateTime.Parse(String.Format("{0:yyyy/MM/dd }", aGISA_TIME) + aTStr.Trim());
-                    string aStr;
-                    aStr = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     aRtnCountDown_TimerStr3 = String.Format("{0:HH:mm:ss}", aSet_TimeTmp).Trim();
                     // "0" marks the row's own second. The tick handler also paints the number red
                     // when it sees "0".
@@ -1038,7 +1032,7 @@ namespace CountDownPC
 
                 }
 
-                clsCommon.COUNTS_MaxCnt = (int)aCntLines;
+                clsCommon.COUNTS_MaxCnt = aCntLines;
                 // The tables keep only the accepted rows, so no empty slot is left for skipped lines.
                 Array.Resize(ref clsCommon.TABLE_COUNTDOWN_TIME, aCntLines);
                 Array.Resize(ref clsCommon.TABLE_VOICE_TIME, aCntLines);

@@ -873,7 +873,6 @@ namespace CountDownPC
             try
             {
                 int wRow = e.RowIndex;
-                DataGridView senderObject = sender as DataGridView;
                 {
                     string setTime = grid.Rows[wRow].Cells[0].Value.ToString();
                     string voiceTime = grid.Rows[wRow].Cells[1].Value.ToString();
@@ -1020,15 +1019,9 @@ namespace CountDownPC
         {
             try
             {
-                // ソート対象の列と、並べ替え順序を決定
+                // ソート対象の列を決定（常に昇順）
                 DataGridViewColumn newColumn = grid.CurrentCell.OwningColumn;
-                ListSortDirection direction = ListSortDirection.Ascending;
-                // 現在の並べ替え列と、選択されている列が一緒でも昇順のまま
-                if (grid.SortedColumn != null && grid.SortedColumn.Equals(newColumn))
-                {
-                    direction = ListSortDirection.Ascending;
-                }
-                grid.Sort(newColumn, direction);
+                grid.Sort(newColumn, ListSortDirection.Ascending);
             }
             catch (Exception ex)
             {
