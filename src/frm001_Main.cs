@@ -635,10 +635,10 @@ namespace CountDownPC
                     return f;
                 }
                 // 一度、縦か横かの大きい方をfontSizeで表示した時の倍率を求める。
-                float horizontalRatio = layoutSize.Height / extent.Height;
-                float crosswiseRatio = layoutSize.Width / extent.Width;
+                float heightRatio = layoutSize.Height / extent.Height;
+                float widthRatio = layoutSize.Width / extent.Width;
                 // 縦と横の倍率の小さい方を適用し、それを、現在のフォントサイズに掛ける。
-                float ratio = (horizontalRatio < crosswiseRatio) ? horizontalRatio : crosswiseRatio;
+                float ratio = (heightRatio < widthRatio) ? heightRatio : widthRatio;
                 float fz = f.Size * ratio;
                 // 求めたフォントサイズが最大サイズを超えていたら、最大サイズにし
                 // 最小サイズより小さいなら、最小サイズにする。
@@ -1360,8 +1360,8 @@ namespace CountDownPC
         {
             try
             {
-                frm999_Version frmCountHistory = new frm999_Version();
-                frmCountHistory.ShowDialog();
+                frm999_Version frmVersion = new frm999_Version();
+                frmVersion.ShowDialog();
             }
             catch (Exception ex)
             {

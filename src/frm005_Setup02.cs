@@ -550,7 +550,7 @@ namespace CountDownPC
 
             string str;
             string destFile;
-            string cvsLine;
+            string csvLine;
             StreamWriter cSw;
             int cIdxCnt;
             try
@@ -808,7 +808,7 @@ namespace CountDownPC
                 // stays in use.
                 str = String.Format("{0:HH:mm:ss}", numOpenTime.Value).Trim();
 
-                cvsLine = "";
+                csvLine = "";
 
                 // The schedule is always written to this fixed path under the application folder,
                 // whichever file was loaded.
@@ -833,12 +833,12 @@ namespace CountDownPC
 
                         // Fields are joined with bare commas. A comma inside a file name or display
                         // text would give the line more than 4 fields, and the loader would skip it.
-                        cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
-                        cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
+                        csvLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
+                        csvLine = csvLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
+                        csvLine = csvLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
+                        csvLine = csvLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
 
-                        cSw.WriteLine(cvsLine);
+                        cSw.WriteLine(csvLine);
                     }
                     cSw.Close();
                 }
@@ -1145,7 +1145,7 @@ namespace CountDownPC
                     Array.Resize(ref clsCommon.TABLE_VOICE_TIME, clsCommon.COUNTS_MaxCnt);
                     Array.Resize(ref clsCommon.TABLE_VOICE_FILE, clsCommon.COUNTS_MaxCnt);
                     Array.Resize(ref clsCommon.TABLE_VOICE_MSG, clsCommon.COUNTS_MaxCnt);
-                    string cvsLine = "";
+                    string csvLine = "";
                     // 空ファイルを開く
                     using (StreamWriter cSw = new StreamWriter(cDlg.FileName.Trim(), false, System.Text.Encoding.GetEncoding(932)))
                     {
@@ -1158,12 +1158,12 @@ namespace CountDownPC
                             clsCommon.TABLE_VOICE_FILE[cIdxCnt] = grid.Rows[cIdxCnt].Cells[2].Value.ToString().Trim();
                             clsCommon.TABLE_VOICE_MSG[cIdxCnt] = grid.Rows[cIdxCnt].Cells[3].Value.ToString().Trim();
 
-                            cvsLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
-                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
-                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
-                            cvsLine = cvsLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
+                            csvLine = clsCommon.TABLE_COUNTDOWN_TIME[cIdxCnt].Trim() + ",";
+                            csvLine = csvLine + clsCommon.TABLE_VOICE_TIME[cIdxCnt].Trim() + ",";
+                            csvLine = csvLine + clsCommon.TABLE_VOICE_FILE[cIdxCnt].Trim() + ",";
+                            csvLine = csvLine + clsCommon.TABLE_VOICE_MSG[cIdxCnt].Trim();
 
-                            cSw.WriteLine(cvsLine);
+                            cSw.WriteLine(csvLine);
                         }
                         cSw.Close();
                     }
@@ -1190,12 +1190,12 @@ namespace CountDownPC
             //
             System.Text.Encoding FileEncode = System.Text.Encoding.GetEncoding("shift_jis");
             // テキストファイルを開く
-            var validContent = File.ReadAllLines(aFileName, FileEncode);
+            var lines = File.ReadAllLines(aFileName, FileEncode);
             Application.DoEvents();
             //--------------------
-            clsCommon.COUNTS_MaxCnt = validContent.Length;
+            clsCommon.COUNTS_MaxCnt = lines.Length;
             //--------------------
-            i = validContent.Length;
+            i = lines.Length;
             // The tables are sized to the raw line count, which includes the open-time line. That
             // always leaves at least one slot unused.
             Array.Resize(ref clsCommon.TABLE_COUNTDOWN_TIME, i);
@@ -1214,11 +1214,11 @@ namespace CountDownPC
                 // i starts at -1, so the first accepted line is the open-time line and the next
                 // one lands at index 0. For example, a header line plus 3 rows ends with i = 3.
                 i = -1;
-                foreach (string caseValue in validContent)
+                foreach (string line in lines)
                 {
-                    if (caseValue.Trim() != "")
+                    if (line.Trim() != "")
                     {
-                        Parts = caseValue.Split(',');
+                        Parts = line.Split(',');
                         if (Parts.Length == 4)
                         {
                             if (i < 0)
